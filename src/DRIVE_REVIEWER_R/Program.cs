@@ -1,0 +1,40 @@
+using System;
+using System.Diagnostics;
+using System.Windows.Forms;
+using System.Threading;
+using MPlayer_FormVer.Properties;
+
+namespace MPlayer_FormVer {
+    /// <summary>
+    /// Class with program entry point.
+    /// </summary>
+    public static class Program
+    {
+        /// <summary>
+        /// Program entry point.
+        /// </summary>
+        [STAThread]
+        public static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            int count = 20;
+            while(1 < Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).Length) {
+              count--;
+              if(count == 0) {
+                MessageBox.Show(Resources.STRING_ALREADY_LAUNCHED);
+                return;
+              }
+              System.Threading.Thread.Sleep(250);
+            }
+            if (args.Length > 0)
+            {
+                Application.Run(new MainForm(args[0]));
+            }
+            else
+            {
+                Application.Run(new MainForm(null));
+            }
+        }
+    }
+}
