@@ -16,7 +16,6 @@ using System.Runtime.InteropServices;
 
 namespace MPlayer_FormVer
 {
-    [ComVisible(true)]
     public partial class MainForm :Form,IMessageFilter
     {
         private UpdateChecker updateChecker;
@@ -833,63 +832,10 @@ namespace MPlayer_FormVer
 
         #region 内部処理用の列挙型
 
-        private enum ScreenState
-        {
-            AllWindow = 0,
-            ChartTopLeft,
-            ChartTopRight,
-            ChartBottomLeft,
-            ChartBottomRight,
-            ManualRate
-        };
 
         #endregion
 
         #region API
-
-        //SHChangeNotifyRegisterで要求するイベントの種類
-        [Flags()]
-        enum SHCNE : uint
-        {
-            SHCNE_RENAMEITEM = 0x00000001,       // アイテムの名前が変わった時
-            SHCNE_CREATE = 0x00000002,           // ファイルがつくられた時
-            SHCNE_DELETE = 0x00000004,           // ファイルが削除された時
-            SHCNE_MKDIR = 0x00000008,            // フォルダを作成した時
-            SHCNE_RMDIR = 0x00000010,            // フォルダを削除した時
-            SHCNE_MEDIAINSERTED = 0x00000020,    // USBが挿入された時(フォルダにドライブのパスを使うのは非推奨)
-            SHCNE_MEDIAREMOVED = 0x00000040,     // USBが抜かれた時(フォルダにドライブのパスを使うのは非推奨)
-            SHCNE_DRIVEREMOVED = 0x00000080,     // ドライブが削除されたとき
-            SHCNE_DRIVEADD = 0x00000100,         // ドライブが追加された時
-            SHCNE_NETSHARE = 0x00000200,         // ネットワーク共有された時
-            SHCNE_NETUNSHARE = 0x00000400,       // 他PCがネットワーク共有を止めた時
-            SHCNE_ATTRIBUTES = 0x00000800,       // 属性が変わった時
-            SHCNE_UPDATEDIR = 0x00001000,        // ディレクトリの内容が変わった時
-            SHCNE_UPDATEITEM = 0x00002000,       // ファイルの内容が変わった時
-            SHCNE_SERVERDISCONNECT = 0x00004000, // 共有が終わった時
-            SHCNE_UPDATEIMAGE = 
-                0x00008000,                      // 画像が変わった時(アイテムとしての画像らしい。よくわからない)
-            SHCNE_DRIVEADDGUI = 0x00010000,      // ドライブを追加するようなフォーマットを行なった時
-            SHCNE_RENAMEFOLDER = 0x00020000,     // フォルダ名を変えた時
-            SHCNE_FREESPACE = 0x00040000,        // 空き容量に変化があった時
-            SHCNE_ASSOCCHANGED = 0x08000000,     // 拡張子の関連付けが変わった時
-            SHCNE_EXTENDED_EVENT = 0x04000000,
-            SHCNE_DISKEVENTS = 0x0001381F,       // FS周りのイベント
-            SHCNE_ALLEVENTS = 0x7FFFFFFF,        // すべてのイベント
-            SHCNE_ALL = 0xFFFFFFFF
-        }
-        //SHChangeNotifyRegisterに要求するフォルダ通知を行うかの種類
-        [Flags()]
-        enum SHCNF : uint
-        {
-            SHCNF_DWORD = 0x0003,                // uFLags説明に記載されているドキュメント
-            SHCNF_FLUSH = 0x1000,                // 本API戻り時にファイルの状態を保証する
-            SHCNF_FLUSHNOWAIT = 0x2000,          // 自分が何をしているのか文章とか見ないと本当にわからない
-            SHCNF_IDLIST = 0x0000,               // 引数が単数であることを示す
-            SHCNF_PATHA = 0x0001,                // 引数がStringであることを示す
-            SHCNF_PATHW = 0x0005,                // 引数がwchar_t列であることを示す
-            SHCNF_PRINTERA = 0x0002,             // 引数が印刷キューであることを示す。よくわからない
-            SHCNF_PRINTERW = 0x0006              // 引数がunicode指定の印刷キューであることを示す。よくわからない
-        }
 
         [Flags()]
         enum SLGP_FLAGS
@@ -902,17 +848,6 @@ namespace MPlayer_FormVer
         [DllImport("mpr.dll", CharSet = CharSet.Auto)]
         private static extern int WNetGetConnection([MarshalAs(UnmanagedType.LPTStr)]string localName,
             [MarshalAs(UnmanagedType.LPTStr)]StringBuilder remoteName, ref int length);
-
-        /// <summary>
-        /// ファイル変更通知イベントを通知するときに使われる構造体
-        /// </summary>
-        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
-        private struct SHChangeNotifyEntry
-        {
-            public IntPtr pIdl; //Specifies a pointer to the item identifier list for the entry.
-            [MarshalAs(UnmanagedType.Bool)]
-            public Boolean Recursively; // pIdl で指定した ItemIdList (ファイル/ディレクトリ)のWatchを再帰的に行うか
-        }
 
         //ファイルの変更情報を監視する関数
         [DllImport("shell32.dll", CharSet = CharSet.Auto)]

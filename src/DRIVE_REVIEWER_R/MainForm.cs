@@ -11,7 +11,6 @@ using MPlayer_FormVer.Properties;
 using TrackBarCustom;
 using DsPlayer;
 
-using XmlParser;
 
 using MPlayer_FormVer;
 using Microsoft.VisualBasic.FileIO;

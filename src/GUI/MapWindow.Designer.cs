@@ -1,4 +1,3 @@
-using MPlayer_FormVer.SubForms;
 
 namespace MPlayer_FormVer.ChildForms
 {

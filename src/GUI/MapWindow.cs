@@ -1,4 +1,3 @@
-using MPlayer_FormVer.SubForms;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

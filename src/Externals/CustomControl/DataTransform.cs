@@ -22,7 +22,7 @@ namespace MPlayer_FormVer
         /// </summary>
         /// <param name="timeSecond_">秒数。負なら"0:00:00"</param>
         /// <returns></returns>
-        public static string ToTimeString(double timeSecond_)
+        public static string ToTimeString(this double timeSecond_)
         {
             try
             {
@@ -267,7 +267,7 @@ namespace MPlayer_FormVer
         /// </summary>
         /// <param name="value"></param>
         /// <returns>8バイトの結果</returns>
-        public static byte[] GetRational(double value, int digit)
+        public static byte[] GetRational(double value, int digit = 2)
         {
             byte[] result = new byte[8];
             uint den = (uint)Math.Pow(10, digit);

@@ -70,7 +70,7 @@ namespace MPlayer_FormVer
         /// <param name="baseBMP"></param>
         /// <param name="layerBMPs"></param>
         /// <returns></returns>
-        public static Bitmap OverlayBmp(Bitmap baseBMP, Bitmap[] layerBMPs)
+        public static Bitmap OverlayBmp(this Bitmap baseBMP, params Bitmap[] layerBMPs)
         {
             Bitmap overlayedBase = new Bitmap(baseBMP.Width, baseBMP.Height);
 
@@ -93,7 +93,7 @@ namespace MPlayer_FormVer
         /// <param name="inBMP"></param>
         /// <param name="angle">rot degree</param>
         /// <returns></returns>
-        public static Bitmap RotateBmp(Bitmap inBMP, float angle)
+        public static Bitmap RotateBmp(this Bitmap inBMP, float angle)
         {
             Bitmap outBMP = new Bitmap(inBMP.Width, inBMP.Height);
 

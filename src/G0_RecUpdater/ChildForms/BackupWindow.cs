@@ -482,8 +482,8 @@ namespace MPlayer_FormVer.ChildForms {
 
             // settingファイル一つ目ならばバックアップ取るから上級
             try{
-                string settingBasePath = Path.Combine( baseFolder, ".\\SYSTEM" );
-                string backupSettingPath = Path.Combine( backupRootFolderBase, ".\\SYSTEM" );
+                string settingBasePath = Path.Combine( baseFolder, "SYSTEM" );
+                string backupSettingPath = Path.Combine( backupRootFolderBase, "SYSTEM" );
                 if( !Directory.Exists( backupSettingPath ) ) Directory.CreateDirectory( backupSettingPath );
 
                 if( File.Exists( Path.Combine( settingBasePath, "settings.old") )){

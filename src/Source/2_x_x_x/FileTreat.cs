@@ -83,13 +83,13 @@ namespace MPlayer_FormVer
             var inputPath = Path.GetFullPath(filePath_);
             var sourcPath = Path.GetFullPath(sourcDir_);
             var destiPath = Path.GetFullPath(destiDir_);
-            if (sourcPath.Last() != '\\')
+            if (sourcPath.Last() != Path.DirectorySeparatorChar)
             {
-                sourcPath = sourcPath + @"\";
+                sourcPath = sourcPath + Path.DirectorySeparatorChar;
             }
-            if (destiPath.Last() != '\\')
+            if (destiPath.Last() != Path.DirectorySeparatorChar)
             {
-                destiPath = destiPath + @"\";
+                destiPath = destiPath + Path.DirectorySeparatorChar;
             }
             return inputPath.Replace(sourcPath, destiPath);
         }

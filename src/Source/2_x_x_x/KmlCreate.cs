@@ -241,7 +241,7 @@ namespace MPlayer_FormVer
             {
                 if (compress)
                 {
-                    FileSystemAccessRule pathRule = new FileSystemAccessRule(new NTAccount("everyone"),
+                    FileSystemAccessRule pathRule = new FileSystemAccessRule(new NTAccount("Everyone"),
                                                                              FileSystemRights.FullControl, AccessControlType.Allow);
                     FileSecurity fInfo = new FileSecurity();
                     fInfo.AddAccessRule(pathRule);

@@ -8,7 +8,6 @@ using System.IO;
 using System.ComponentModel;
 using System.Diagnostics;
 using MPlayer_FormVer.DataClass;
-using MPlayer_FormVer.Capture;
 using System.Linq;
 using Microsoft.VisualBasic;
 

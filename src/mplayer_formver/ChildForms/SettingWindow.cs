@@ -163,7 +163,7 @@ namespace MPlayer_FormVer.ChildForms
                 try
                 {
                     var fileSecurity = new FileSecurity();
-                    var rule = new FileSystemAccessRule(new NTAccount("everyone"), FileSystemRights.FullControl, AccessControlType.Allow);
+                    var rule = new FileSystemAccessRule(new NTAccount("Everyone"), FileSystemRights.FullControl, AccessControlType.Allow);
                     fileSecurity.AddAccessRule(rule);
 
                     using (FileStream fs = new FileStream(filePath_, FileMode.Create, FileSystemRights.Write, FileShare.None, 0x3FBE, FileOptions.None, fileSecurity))
@@ -360,7 +360,7 @@ namespace MPlayer_FormVer.ChildForms
 
             public int Read(string baseDirectory_)
             {
-                string fileLocation = Path.Combine(baseDirectory_, @".\SYSTEM");
+                string fileLocation = Path.Combine(baseDirectory_, "SYSTEM");
                 string filePath = Path.Combine(fileLocation, "settings.bin");
                 string filePath_old = Path.Combine(fileLocation, "settings.old");
 
@@ -578,7 +578,7 @@ namespace MPlayer_FormVer.ChildForms
 
             DefaultSetting();
 
-            this.fileLocation = Path.Combine(settingDirectory_, @".\SYSTEM");
+            this.fileLocation = Path.Combine(settingDirectory_, "SYSTEM");
             this.filePath = Path.Combine(fileLocation, "settings.bin");
             this.filePath_old = Path.Combine(fileLocation, "settings.old");
             if (!LoadConfig(this.filePath_old))
@@ -971,7 +971,7 @@ namespace MPlayer_FormVer.ChildForms
             this.buttonOK = new System.Windows.Forms.Button();
             this.labelDrvVersion = new System.Windows.Forms.Label();
             this.buttonDefault = new System.Windows.Forms.Button();
-            this.tabControl = new MPlayer_FormVer.ChildForms.OriginalTabControl();
+            this.tabControl = new MPlayer_FormVer.OriginalTabControl();
             this.tabPageParkining = new System.Windows.Forms.TabPage();
             this.picBox_ParkRecEnd = new System.Windows.Forms.PictureBox();
             this.labelParkEnd = new System.Windows.Forms.Label();

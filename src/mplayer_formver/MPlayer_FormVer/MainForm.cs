@@ -13,12 +13,12 @@ using System.Windows.Forms.DataVisualization.Charting;
 using System.Globalization;
 using System.Diagnostics;
 using MPlayer_FormVer.DataClass;
+using MPlayer_FormVer.ChildForms;
 using DsPlayer;
 using System.Drawing.Imaging;
 
 namespace MPlayer_FormVer
 {
-    [ComVisible(true)]
     public partial class MainForm : Form, IMessageFilter
     {
 
