@@ -363,6 +363,7 @@ namespace MPlayer_FormVer
             {
                 case DsPlayer.VideoPlayer.PLAYSTATE.UNLOAD:
                 case DsPlayer.VideoPlayer.PLAYSTATE.STOP:
+                case DsPlayer.VideoPlayer.PLAYSTATE.PAUSE:
                     this.player.Play();
                     break;
                 case DsPlayer.VideoPlayer.PLAYSTATE.PLAYING:
