@@ -202,7 +202,8 @@ namespace MPlayer_FormVer
             }
 
             //アプリケーションを終了
-            Application.Exit();
+            if (e.CloseReason != CloseReason.ApplicationExitCall)
+                Application.Exit();
         }
 
         //最大サムネイル枚数を超えている場合、超過分を削除する

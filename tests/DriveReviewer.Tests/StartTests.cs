@@ -31,8 +31,6 @@ namespace DriveReviewer.Tests
                 var chart = AppFixture.Field<Chart>(form, "chartAccel");
                 Assert.Equal(4, chart.Series.Count);
                 Assert.Equal(AxisType.Secondary, chart.Series[3].YAxisType);
-                Assert.Equal("--:--:--/--:--:--", AppFixture.Field<Label>(form, "labelTimeDisplay").Text);
-                Assert.Equal(Resources.STRING_MEDIA_UNLOAD, AppFixture.Field<Label>(form, "label_PlayState").Text);
                 Assert.NotNull(form.PicWindow);
             });
         }

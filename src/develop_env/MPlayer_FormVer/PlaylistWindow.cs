@@ -764,6 +764,7 @@ namespace MPlayer_FormVer.ChildForms
 				dgv_.ClearSelection();
 				return;
 			}
+			dgv_.ClearSelection();
 			dgv_.Rows[newSelection].Selected = true;
 			int startIndex = dgv_.FirstDisplayedScrollingRowIndex;
 			int displayedCount = dgv_.DisplayedRowCount(false);
