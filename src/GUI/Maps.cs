@@ -26,7 +26,7 @@ namespace MPlayer_FormVer
         /// <summary>
         /// 位置マーカー画像の分割数 (5°ごとに1枚)
         /// </summary>
-        public const int MarkerDivide = 72;
+        private const int MarkerDivide = 72;
 
         /// <summary>
         /// 既定のズームレベル (設定値が不正な場合)
@@ -181,30 +181,16 @@ namespace MPlayer_FormVer
         /// 地図ページを作成する
         /// (スクリプトURL、タイルURL、クレジットは MainForm、ズームレベルは設定値)
         /// </summary>
-        /// <param name="center">地図の中心</param>
+        /// <param name="center">地図の中心 (不正な座標なら既定の中心)</param>
         /// <returns>HTML</returns>
         public static string CreateOpenLayers(LocationData center)
         {
             MainForm main = MainForm.Instance;
-            string api = main != null ? main.MapApiUrl : string.Empty;
-            string tile = main != null ? main.MapTileUrl : string.Empty;
-            string copyright = main != null ? main.CopyRightText : string.Empty;
+            string apiUrl = main != null ? main.MapApiUrl : string.Empty;
+            string tileUrl = main != null ? main.MapTileUrl : string.Empty;
+            string copyRight = main != null ? main.CopyRightText : string.Empty;
             int zoomLv = main != null && main.Settings != null ? main.Settings.MapZoomLv : DefaultZoomLv;
 
-            return CreateOpenLayers(center, api, tile, copyright, zoomLv);
-        }
-
-        /// <summary>
-        /// 地図ページを作成する
-        /// </summary>
-        /// <param name="center">地図の中心 (不正な座標なら既定の中心)</param>
-        /// <param name="apiUrl">OpenLayers 4 スクリプト(ol.js)のURL</param>
-        /// <param name="tileUrl">タイルURLのテンプレート ({z}/{x}/{y})</param>
-        /// <param name="copyRight">クレジット</param>
-        /// <param name="zoomLv">ズームレベル</param>
-        /// <returns>HTML</returns>
-        public static string CreateOpenLayers(LocationData center, string apiUrl, string tileUrl, string copyRight, int zoomLv)
-        {
             double lon = DefaultLon;
             double lat = DefaultLat;
             if (center != null && IsInRange(center.Lon, center.Lat))
