@@ -519,7 +519,7 @@ namespace MPlayer_FormVer
         /// </summary>
         public void RefreshPage()
         {
-            if (mapWindow.Browser.Url.ToString() == "about:blank" && mapWindow.Browser.DocumentText.Length > Maps.CreateBlank().Length)
+            if (mapWindow.Browser.Url?.ToString() == "about:blank" && mapWindow.Browser.DocumentText.Length > Maps.CreateBlank().Length)
             {
                 LoadPage(0);
                 return;

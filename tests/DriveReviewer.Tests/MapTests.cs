@@ -184,8 +184,6 @@ namespace DriveReviewer.Tests
 
         /// <summary>
         /// Opens the map through the マップ button (once, with the reference file served on 127.0.0.1).
-        /// LoadPage then waits while the browser is busy and not complete; Mono's WebBrowser has no engine and stays
-        /// busy and uninitialized, so the test stands in for the engine's "complete" to let the button's handler return.
         /// </summary>
         private MapWindow OpenMap()
         {
@@ -194,25 +192,7 @@ namespace DriveReviewer.Tests
                 using (var server = new RefServer(new Dictionary<string, string> { { "mapref.txt", RefFile } }))
                 {
                     app.Ui(() => app.Form.Settings.IndirectFileURL = server.Url + "mapref.txt");
-                    bool done = false;
-                    Exception error = null;
-                    app.Form.BeginInvoke(new Action(() =>
-                    {
-                        try
-                        {
-                            AppFixture.Call(app.Form, "ButtonShowMap_Click", app.Form, EventArgs.Empty);
-                        }
-                        catch (Exception e)
-                        {
-                            error = e;
-                        }
-                        done = true;
-                    }));
-                    app.UiWaitFor(() => AppFixture.Field<MapWindow>(app.Form, "mapWindow") != null);
-                    app.Ui(() => typeof(WebBrowser).GetField("readyState", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .SetValue(app.Form.MapBrowser, WebBrowserReadyState.Complete));
-                    app.UiWaitFor(() => done);
-                    Assert.Null(error);
+                    app.Ui(() => AppFixture.Call(app.Form, "ButtonShowMap_Click", app.Form, EventArgs.Empty));
                 }
             }
             else

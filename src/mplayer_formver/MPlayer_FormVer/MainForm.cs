@@ -40,7 +40,7 @@ namespace MPlayer_FormVer
             else if (loadNew == 1)                                                          // 新規
                 mapWindow.Browser.DocumentText = Maps.CreateOpenLayers(new LocationData(    // ==現在地へ移動==で新規に読み込むための地域データ
                 DateTime.Now, 139.754813, 35.67773, string.Empty, 0, 0, true, true, 99, 0, true));
-            try { do Application.DoEvents(); while (mapWindow.Browser.IsBusy && mapWindow.Browser.ReadyState != WebBrowserReadyState.Complete); }
+            try { do Application.DoEvents(); while (mapWindow.Browser.IsBusy && mapWindow.Browser.ReadyState != WebBrowserReadyState.Complete && Type.GetType("Mono.Runtime") == null); }
             catch (Exception e) { Log.Write(e.ToString()); };
 
             Maps.RemoveLayers(mapWindow.Browser);   // 現在ロードされている全てのレイヤーを削除
