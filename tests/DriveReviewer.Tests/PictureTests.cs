@@ -45,6 +45,10 @@ namespace DriveReviewer.Tests
                 AppFixture.Call(form, "Button_Next_Click", null, EventArgs.Empty);
                 Assert.Equal(1, list.GetCurrentIndex(PlayListWindow.PLAY_TARGET.PICTURE));
                 Assert.False(pic.Loc.LonLatValid);
+                // ⏮ steps back, and only that row stays selected
+                AppFixture.Call(form, "Button_Prev_Click", null, EventArgs.Empty);
+                Assert.Equal(0, list.GetCurrentIndex(PlayListWindow.PLAY_TARGET.PICTURE));
+                Assert.Single(list.PictureList.SelectedRows);
                 AppFixture.Call(form, "Button_Stop_Click", null, EventArgs.Empty);
                 Assert.False(pic.Visible);
                 Assert.True(AppFixture.Field<Chart>(form, "chartAccel").Visible);
