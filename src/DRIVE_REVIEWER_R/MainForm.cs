@@ -301,7 +301,7 @@ namespace MPlayer_FormVer {
           using (var ms = new MemoryStream()) {
             bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
             ms.Seek(0, SeekOrigin.Begin);
-            sampleItem = Image.FromStream(ms).PropertyItems[0];
+            sampleItem = Image.FromStream(ms).PropertyItems.FirstOrDefault() ?? (System.Drawing.Imaging.PropertyItem)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(System.Drawing.Imaging.PropertyItem));
           }
         }
 

@@ -78,7 +78,7 @@ namespace MPlayer_FormVer
             prop.Type = (short)type;
             prop.Len = value.Count();
             prop.Value = value;
-            target.SetPropertyItem(prop);
+            try { target.SetPropertyItem(prop); } catch (NotSupportedException) { }
         }
     }
 }
