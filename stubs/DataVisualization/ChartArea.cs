@@ -11,9 +11,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
     /// <summary>
     /// A rectangle of the chart with four axes, in which series are drawn.
     /// </summary>
-    public class ChartArea
+    public class ChartArea : ChartNamedElement
     {
-        private string name = string.Empty;
         private Color backColor = Color.Empty;
         private Color backSecondaryColor = Color.Empty;
         private GradientStyle backGradientStyle = GradientStyle.None;
@@ -31,13 +30,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
             AxisY = new Axis(this, true, false);
             AxisX2 = new Axis(this, false, true);
             AxisY2 = new Axis(this, true, true);
-        }
-
-        /// <summary>Name series refer to in Series.ChartArea; an unnamed area gets "ChartAreaN" when added to a chart.</summary>
-        public string Name
-        {
-            get { return name; }
-            set { name = value ?? string.Empty; Changed(); }
         }
 
         /// <summary>Colour of the plot background (the left end of a gradient); empty leaves it clear.</summary>
@@ -76,22 +68,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
         /// <summary>Right axis: Y of the series with YAxisType Secondary, shown when there is one.</summary>
         public Axis AxisY2 { get; }
 
-        /// <summary>Chart the area is in, or null.</summary>
-        internal Chart Chart { get; set; }
-
         /// <summary>Plot rectangle in chart pixels as last laid out: inside the room for labels and titles.</summary>
         internal RectangleF PlotRectangle { get; private set; }
 
         /// <summary>Area rectangle in chart pixels as last laid out.</summary>
         internal RectangleF AreaRectangle { get; private set; }
-
-        /// <summary>
-        /// Repaints the chart the area is in.
-        /// </summary>
-        internal void Changed()
-        {
-            Chart?.Invalidate();
-        }
 
         /// <summary>
         /// Works out the axes' scales from the series and the plot rectangle from the chart's size.

@@ -3,172 +3,102 @@
 // MainForm uses; the behaviour follows MainForm's calls.
 
 using System.Collections.ObjectModel;
+using System.Linq;
 
 namespace System.Windows.Forms.DataVisualization.Charting
 {
     /// <summary>
-    /// The chart areas of a chart; adding or removing one repaints the chart.
+    /// What a chart's areas and series have in common: a name, and the chart they are in.
     /// </summary>
-    public class ChartAreaCollection : Collection<ChartArea>
+    public abstract class ChartNamedElement
     {
-        private readonly Chart chart;
+        private string name = string.Empty;
 
-        /// <summary>
-        /// Makes the area list of a chart.
-        /// </summary>
-        /// <param name="chart">chart the areas belong to</param>
-        internal ChartAreaCollection(Chart chart)
+        /// <summary>Name (series refer to an area by it); an unnamed element is named when added to a chart.</summary>
+        public string Name
         {
-            this.chart = chart;
+            get { return name; }
+            set { name = value ?? string.Empty; Changed(); }
         }
 
-        /// <summary>
-        /// Adds an area; an unnamed one is named "ChartAreaN" with the first free N.
-        /// </summary>
-        protected override void InsertItem(int index, ChartArea item)
-        {
-            if (item == null)
-                throw new ArgumentNullException(nameof(item));
-            if (item.Name.Length == 0)
-                item.Name = FreeName();
-            base.InsertItem(index, item);
-            item.Chart = chart;
-            chart.Invalidate();
-        }
+        /// <summary>Chart the element is in, or null.</summary>
+        internal Chart Chart { get; set; }
 
         /// <summary>
-        /// Replaces an area.
+        /// Repaints the chart the element is in.
         /// </summary>
-        protected override void SetItem(int index, ChartArea item)
+        internal void Changed()
         {
-            if (item == null)
-                throw new ArgumentNullException(nameof(item));
-            this[index].Chart = null;
-            if (item.Name.Length == 0)
-                item.Name = FreeName();
-            base.SetItem(index, item);
-            item.Chart = chart;
-            chart.Invalidate();
-        }
-
-        /// <summary>
-        /// Removes an area.
-        /// </summary>
-        protected override void RemoveItem(int index)
-        {
-            this[index].Chart = null;
-            base.RemoveItem(index);
-            chart.Invalidate();
-        }
-
-        /// <summary>
-        /// Removes every area.
-        /// </summary>
-        protected override void ClearItems()
-        {
-            foreach (ChartArea area in this)
-                area.Chart = null;
-            base.ClearItems();
-            chart.Invalidate();
-        }
-
-        /// <summary>
-        /// First name "ChartAreaN" not yet taken.
-        /// </summary>
-        private string FreeName()
-        {
-            for (int n = 1; ; n++)
-            {
-                string candidate = "ChartArea" + n;
-                bool taken = false;
-                foreach (ChartArea area in this)
-                    taken |= area.Name == candidate;
-                if (!taken)
-                    return candidate;
-            }
+            Chart?.Invalidate();
         }
     }
 
     /// <summary>
-    /// The series of a chart; adding or removing one repaints the chart.
+    /// The areas or series of a chart; adding or clearing them repaints the chart.
     /// </summary>
-    public class SeriesCollection : Collection<Series>
+    public class ChartNamedElementCollection<T> : Collection<T> where T : ChartNamedElement
     {
         private readonly Chart chart;
+        private readonly string namePrefix;
 
         /// <summary>
-        /// Makes the series list of a chart.
+        /// Makes a list of a chart's elements.
         /// </summary>
-        /// <param name="chart">chart the series belong to</param>
-        internal SeriesCollection(Chart chart)
+        /// <param name="chart">chart the elements belong to</param>
+        /// <param name="namePrefix">name given to an unnamed element, before its number</param>
+        internal ChartNamedElementCollection(Chart chart, string namePrefix)
         {
             this.chart = chart;
+            this.namePrefix = namePrefix;
         }
 
         /// <summary>
-        /// Adds a series; an unnamed one is named "SeriesN" with the first free N.
+        /// Adds an element; an unnamed one is named prefix + the first free number.
         /// </summary>
-        protected override void InsertItem(int index, Series item)
+        protected override void InsertItem(int index, T item)
         {
-            if (item == null)
-                throw new ArgumentNullException(nameof(item));
             if (item.Name.Length == 0)
-                item.Name = FreeName();
+            {
+                for (int n = 1; item.Name.Length == 0; n++)
+                {
+                    if (!this.Any(e => e.Name == namePrefix + n))
+                        item.Name = namePrefix + n;
+                }
+            }
             base.InsertItem(index, item);
             item.Chart = chart;
             chart.Invalidate();
         }
 
         /// <summary>
-        /// Replaces a series.
-        /// </summary>
-        protected override void SetItem(int index, Series item)
-        {
-            if (item == null)
-                throw new ArgumentNullException(nameof(item));
-            this[index].Chart = null;
-            if (item.Name.Length == 0)
-                item.Name = FreeName();
-            base.SetItem(index, item);
-            item.Chart = chart;
-            chart.Invalidate();
-        }
-
-        /// <summary>
-        /// Removes a series.
-        /// </summary>
-        protected override void RemoveItem(int index)
-        {
-            this[index].Chart = null;
-            base.RemoveItem(index);
-            chart.Invalidate();
-        }
-
-        /// <summary>
-        /// Removes every series.
+        /// Removes every element.
         /// </summary>
         protected override void ClearItems()
         {
-            foreach (Series series in this)
-                series.Chart = null;
+            foreach (T item in this)
+                item.Chart = null;
             base.ClearItems();
             chart.Invalidate();
         }
+    }
 
-        /// <summary>
-        /// First name "SeriesN" not yet taken.
-        /// </summary>
-        private string FreeName()
+    /// <summary>
+    /// The chart areas of a chart.
+    /// </summary>
+    public class ChartAreaCollection : ChartNamedElementCollection<ChartArea>
+    {
+        internal ChartAreaCollection(Chart chart) : base(chart, "ChartArea")
         {
-            for (int n = 1; ; n++)
-            {
-                string candidate = "Series" + n;
-                bool taken = false;
-                foreach (Series series in this)
-                    taken |= series.Name == candidate;
-                if (!taken)
-                    return candidate;
-            }
+        }
+    }
+
+    /// <summary>
+    /// The series of a chart.
+    /// </summary>
+    public class SeriesCollection : ChartNamedElementCollection<Series>
+    {
+        internal SeriesCollection(Chart chart) : base(chart, "Series")
+        {
         }
     }
 }

@@ -90,9 +90,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
     /// <summary>
     /// A line of data drawn in a chart area.
     /// </summary>
-    public class Series
+    public class Series : ChartNamedElement
     {
-        private string name = string.Empty;
         private string chartArea = string.Empty;
         private SeriesChartType chartType = SeriesChartType.FastLine;
         private AxisType yAxisType = AxisType.Primary;
@@ -106,13 +105,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
             Points = new DataPointCollection(this);
             IsVisibleInLegend = true;
             LegendText = string.Empty;
-        }
-
-        /// <summary>Name of the series; an unnamed series gets "SeriesN" when added to a chart.</summary>
-        public string Name
-        {
-            get { return name; }
-            set { name = value ?? string.Empty; Changed(); }
         }
 
         /// <summary>Name of the chart area the series is drawn in; when no area has that name, the first area.</summary>
@@ -151,16 +143,5 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         /// <summary>The points of the series.</summary>
         public DataPointCollection Points { get; }
-
-        /// <summary>Chart the series is in, or null.</summary>
-        internal Chart Chart { get; set; }
-
-        /// <summary>
-        /// Repaints the chart the series is in.
-        /// </summary>
-        internal void Changed()
-        {
-            Chart?.Invalidate();
-        }
     }
 }
