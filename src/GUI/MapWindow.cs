@@ -137,6 +137,7 @@ namespace MPlayer_FormVer.ChildForms
 
         private void BrowserWindow_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason == CloseReason.ApplicationExitCall) return;
             MainForm.Instance.AttachMapWindow();
             this.buttonHide.Visible = this.splitterHide.Visible = true;
             this.SetToolTip(true);

@@ -71,6 +71,18 @@ namespace DriveReviewer.Tests
         }
 
         [Fact]
+        public void MapLetsApplicationExitThrough()
+        {
+            var map = OpenMap();
+            app.Ui(() =>
+            {
+                var e = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
+                AppFixture.Call(map, "OnFormClosing", e);
+                Assert.False(e.Cancel);
+            });
+        }
+
+        [Fact]
         public void MinimizeButtonBringsMapButtonBack()
         {
             var map = OpenMap();
