@@ -123,6 +123,7 @@ namespace MPlayer_FormVer.ChildForms
 
         private void Form_Closing(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason != CloseReason.UserClosing) return;
             e.Cancel = true;
 
             switch (this.state)

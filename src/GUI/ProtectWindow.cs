@@ -50,10 +50,11 @@ namespace MPlayer_FormVer.ChildForms
         // -----------------
 
         /// <summary>
-        /// 閉じる代わりに隠し、リストを通常モードに戻す（ウィンドウは使い回す）
+        /// ユーザー操作で閉じられたときは閉じる代わりに隠し、リストを通常モードに戻す（ウィンドウは使い回す）
         /// </summary>
         private void Form_Closing(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason != CloseReason.UserClosing) return;
             e.Cancel = true;
 
             this.Visible = false;

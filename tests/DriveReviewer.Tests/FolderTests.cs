@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -169,6 +170,70 @@ namespace DriveReviewer.Tests
 
             Assert.Equal(new[] { 0.0, 0.1, 0.2, 0.3, 0.4, 0.5, 0.6, 0.7, 0.8, 0.8 }, series.Select(d => Math.Round(d.XValue, 6)));
             Assert.Equal(new[] { 20.0, 20, 20, 20, 20, 20, 20, 30, 40, 40 }, series.Select(d => Math.Round(d.Speed, 6)));
+        }
+
+        [Fact]
+        public void NmeaTimeFractionIsPartOfTheSecond()
+        {
+            string card = Card.New(app.Root);
+            string clip = Path.Combine(card, "NORMAL", "240501100000.MP4");
+            string nmea = Card.Nmea(card, "240501100000", Start, 2, 35.0, 139.0, 10, 90);
+            File.WriteAllText(nmea, File.ReadAllText(nmea).Replace(".000,", ".50,"));
+            var videos = new Dictionary<string, DCFInfo> { { clip, new DCFInfo(clip) } };
+
+            new DataCreate().GetDatasFromAllCed(ref videos, out var route, out _, out _, out _, out _);
+
+            Assert.Equal(Start.AddMilliseconds(500).ToLocalTime(), route[0].InfoFileDate);
+        }
+
+        [Fact]
+        public void ThumbnailSearchLeftBehindByAReloadStopsAndStartsNoOther()
+        {
+            string card = Card.New(app.Root);
+            Card.Clip(card, "NORMAL", "240501100000", 1);
+            Card.Clip(card, "EVENT", "240501100100", 1);
+            var playlist = AppFixture.Field<PlayListWindow>(app.Form, "playlistWindow");
+            app.Ui(() => app.Form.RefreshPlayList(card));
+            app.UiWaitFor(() => new[] { "bgWorkerFile", "bgWorkerEvent", "bgWorkerPicture" }
+                .All(n => AppFixture.Field<BackgroundWorker>(playlist, n)?.IsBusy != true));
+
+            app.Ui(() =>
+            {
+                // a search cancelled by a reload that gave up waiting for it; the fields hold the new searches
+                var stale = new BackgroundWorker { WorkerSupportsCancellation = true };
+                stale.CancelAsync();
+                foreach (string doWork in new[] { "BGFileDoWork", "BGEventDoWork" })
+                {
+                    var args = new DoWorkEventArgs(null);
+                    AppFixture.Call(playlist, doWork, stale, args);
+                    Assert.Null(args.Result);
+                }
+                var events = AppFixture.Field<BackgroundWorker>(playlist, "bgWorkerEvent");
+                var pictures = AppFixture.Field<BackgroundWorker>(playlist, "bgWorkerPicture");
+                AppFixture.Call(playlist, "BGFileWorkCompleted", stale, new RunWorkerCompletedEventArgs(null, null, false));
+                AppFixture.Call(playlist, "BGWorkerEventCompleted", stale, new RunWorkerCompletedEventArgs(null, null, false));
+                Assert.Same(events, AppFixture.Field<BackgroundWorker>(playlist, "bgWorkerEvent"));
+                Assert.Same(pictures, AppFixture.Field<BackgroundWorker>(playlist, "bgWorkerPicture"));
+            });
+        }
+
+        [Fact]
+        public void ProtectAndDeleteWindowsLetApplicationExitThroughAndHideOnAUserClose()
+        {
+            app.Ui(() =>
+            {
+                var playlist = AppFixture.Field<PlayListWindow>(app.Form, "playlistWindow");
+                foreach (string name in new[] { "protecWnd", "deleteWnd" })
+                {
+                    var window = AppFixture.Field<Form>(playlist, name);
+                    var exit = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
+                    AppFixture.Call(window, "OnFormClosing", exit);
+                    Assert.False(exit.Cancel);
+                    var user = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                    AppFixture.Call(window, "OnFormClosing", user);
+                    Assert.True(user.Cancel);
+                }
+            });
         }
 
         /// <summary>Card.Nmea の最初の seconds 秒を測位なし (V、座標・速度・方位なし、衛星0) の行にする</summary>

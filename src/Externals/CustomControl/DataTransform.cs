@@ -62,7 +62,7 @@ namespace MPlayer_FormVer
                 int second = StringParse.ToInt32(nmeaTime.Substring(4, 2));
 
                 string[] timeAry = nmeaTime.Split('.');
-                msec = timeAry.Length == 2 ? StringParse.ToInt32(timeAry[1]) : 0;
+                msec = timeAry.Length == 2 ? StringParse.ToInt32(timeAry[1].PadRight(3, '0').Substring(0, 3)) : 0;
                 result = new DateTime(yaer, month, day, hour, minute, second).AddMilliseconds(msec);
             }
             catch

@@ -156,8 +156,9 @@ namespace MPlayer_FormVer
             Image result;
             try{
                 using (var fs = File.OpenRead(tempPath))
+                using (var img = Image.FromStream(fs))
                 {
-                    result = Image.FromStream(fs);
+                    result = new Bitmap(img);
                 }
             }catch{
                 result = null;

@@ -201,7 +201,8 @@ namespace MPlayer_FormVer.ChildForms {
                 if ( File.Exists( imgPath)){
                     try {
                         using (FileStream fs = new FileStream(imgPath, FileMode.Open, FileAccess.Read))
-                            dataGrid.Rows[ idx ].Cells[2].Value = Image.FromStream(fs);
+                        using (Image img = Image.FromStream(fs))
+                            dataGrid.Rows[ idx ].Cells[2].Value = new Bitmap(img);
                     } catch( Exception e ) {
                         MainForm.Log.Write( "サムネイル{0}デコードエラー : {1}", idx, e );
                     }
@@ -352,10 +353,11 @@ namespace MPlayer_FormVer.ChildForms {
                 if (dataGrid.Rows[i].Cells[2].Value == nullImg && File.Exists(path)) {
                     while (true) {
                         try {
-                            using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read)) {
+                            using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
+                            using (Image img = Image.FromStream(fs)) {
                                 // Cells[2]はDataGridViewImageCell型なので、Value = Image型でデータが入る
                                 lock (dataGrid.Rows[i].Cells[2])
-                                    dataGrid.Rows[i].Cells[2].Value = Image.FromStream(fs);
+                                    dataGrid.Rows[i].Cells[2].Value = new Bitmap(img);
                             }
                         } catch (IOException imgLockEx) {
                             MainForm.Log.Write( "サムネイルファイルがロック状態。リトライ = {0}: " + imgLockEx, tryImgLoad );

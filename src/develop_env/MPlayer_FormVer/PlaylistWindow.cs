@@ -494,8 +494,8 @@ namespace MPlayer_FormVer.ChildForms
 			var fNames = mPaths.Select(d => Path.Combine(ThumbSearchPath, CreateThumbFileName(d))).ToList();
 			for (int i = 0; i < mPaths.Count; i++)
 			{
-				// 中断時はリターン
-				if (bgWorkerFile.CancellationPending)
+				// 中断時はリターン (タイムアウト後は新しい探索がフィールドを使うので、自分自身を見る)
+				if (((BackgroundWorker)sender).CancellationPending)
 				{
 					return;
 				}
@@ -515,8 +515,8 @@ namespace MPlayer_FormVer.ChildForms
 						}
 					}
 
-					// 無かったら飛ばして次へ
-					if (!File.Exists(fNames[i]))
+					// 無かったら、または待つ間に中断されたら飛ばして次へ
+					if (!File.Exists(fNames[i]) || ((BackgroundWorker)sender).CancellationPending)
 					{
 						break;
 					}
@@ -527,8 +527,9 @@ namespace MPlayer_FormVer.ChildForms
 						{
 							// アクセス権をロックしたので、オブジェクトの上書き
 							using (var fs = new FileStream(fNames[i], FileMode.Open, FileAccess.Read))
+							using (var img = Image.FromStream(fs))
 							{
-								files.Thumbs[i] = Image.FromStream(fs);
+								files.Thumbs[i] = new Bitmap(img);
 							}
 						}
 					}
@@ -555,6 +556,8 @@ namespace MPlayer_FormVer.ChildForms
 		// ファイルサムネイル探索完了
 		private void BGFileWorkCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
+			// タイムアウトで打ち切られた古い探索からは続けない
+			if (sender != bgWorkerFile) return;
 			dGridFile.Refresh();
 			// Event サムネイル探索へ
 			GetEventThumbs();
@@ -568,8 +571,8 @@ namespace MPlayer_FormVer.ChildForms
 			var fNames = mPaths.Select(d => Path.Combine(ThumbSearchPath, CreateThumbFileName(d))).ToList();
 			for (int i = 0; i < mPaths.Count; i++)
 			{
-				// 中断時はリターン
-				if (bgWorkerEvent.CancellationPending)
+				// 中断時はリターン (タイムアウト後は新しい探索がフィールドを使うので、自分自身を見る)
+				if (((BackgroundWorker)sender).CancellationPending)
 				{
 					return;
 				}
@@ -589,8 +592,8 @@ namespace MPlayer_FormVer.ChildForms
 						}
 					}
 
-					// 無かったら飛ばして次へ
-					if (!File.Exists(fNames[i]))
+					// 無かったら、または待つ間に中断されたら飛ばして次へ
+					if (!File.Exists(fNames[i]) || ((BackgroundWorker)sender).CancellationPending)
 					{
 						break;
 					}
@@ -602,8 +605,9 @@ namespace MPlayer_FormVer.ChildForms
 						{
 							// アクセス権をロックしたので、オブジェクトの上書き
 							using (var fs = new FileStream(fNames[i], FileMode.Open, FileAccess.Read))
+							using (var img = Image.FromStream(fs))
 							{
-								events.Thumbs[i] = Image.FromStream(fs);
+								events.Thumbs[i] = new Bitmap(img);
 							}
 						}
 					}
@@ -630,6 +634,8 @@ namespace MPlayer_FormVer.ChildForms
 		// イベントサムネイル探索完了
 		private void BGWorkerEventCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
+			// タイムアウトで打ち切られた古い探索からは続けない
+			if (sender != bgWorkerEvent) return;
 			dGridEvent.Refresh();
 			GetPictureThumbs();
 		}
