@@ -14,7 +14,7 @@ using Xunit;
 
 namespace DriveReviewer.Tests
 {
-    /// <summary>Issue 7: KMZ export (KmlCreate) and backup (BackupWindow, FileTreat.ReplacePath).</summary>
+    /// <summary>KMZ export (KmlCreate) and backup (BackupWindow, FileTreat.ReplacePath).</summary>
     [Collection("App")]
     public class ExportBackupTests
     {

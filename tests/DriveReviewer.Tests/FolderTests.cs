@@ -13,7 +13,7 @@ using Xunit;
 
 namespace DriveReviewer.Tests
 {
-    /// <summary>Issue 4: opening a recording folder — the lists, the events and the driving data of each clip.</summary>
+    /// <summary>Opening a recording folder — the lists, the events and the driving data of each clip.</summary>
     [Collection("App")]
     public class FolderTests
     {

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace DriveReviewer.Tests
 {
-    /// <summary>Issue 6: the map panel, the map reference file and the map page.</summary>
+    /// <summary>The map panel, the map reference file and the map page.</summary>
     [Collection("App")]
     public class MapTests
     {

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace DriveReviewer.Tests
 {
-    /// <summary>Issue 5: pictures from the 画像 list and the screen position icons.</summary>
+    /// <summary>Pictures from the 画像 list and the screen position icons.</summary>
     [Collection("App")]
     public class PictureTests
     {

@@ -14,7 +14,7 @@ using PlayState = DsPlayer.VideoPlayer.PLAYSTATE;
 
 namespace DriveReviewer.Tests
 {
-    /// <summary>Issue 3: playback through MainForm, the play controls and seek bar, and the capture's EXIF tags.</summary>
+    /// <summary>Playback through MainForm, the play controls and seek bar, and the capture's EXIF tags.</summary>
     [Collection("App")]
     public class PlaybackTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace DriveReviewer.Tests
 {
-    /// <summary>Issue 8: the recorder's SYSTEM/settings.bin, read, edited and saved through SettingWindow.</summary>
+    /// <summary>The recorder's SYSTEM/settings.bin, read, edited and saved through SettingWindow.</summary>
     [Collection("App")]
     public class RecorderSettingTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace DriveReviewer.Tests
 {
-    /// <summary>Issue 2: the main window as Program.Main builds it.</summary>
+    /// <summary>The main window as Program.Main builds it.</summary>
     [Collection("App")]
     public class StartTests
     {

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace DriveReviewer.Tests
 {
-    /// <summary>Issue 9: the update check and the program's own settings.xml.</summary>
+    /// <summary>The update check and the program's own settings.xml.</summary>
     [Collection("App")]
     public class UpdateAndSettingsTests
     {
