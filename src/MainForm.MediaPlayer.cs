@@ -12,7 +12,6 @@ using TrackBarCustom;
 using DsPlayer;
 
 
-using MPlayer_FormVer;
 using Microsoft.VisualBasic.FileIO;
 
 namespace MPlayer_FormVer {
