@@ -109,22 +109,22 @@ namespace MPlayer_FormVer
         private void Panel_LeftRegion_Resize(object sender, EventArgs e)
         {
             int width = panel_LeftRegion.Width;
-            int num = panel_LeftRegion.Height - panel_CtrlButton.Height;
-            int num2;
-            int num3;
-            if (width / 16 < num / 9)
+            int availableHeight = panel_LeftRegion.Height - panel_CtrlButton.Height;
+            int videoWidth;
+            int videoHeight;
+            if (width / 16 < availableHeight / 9)
             {
-                num2 = width;
-                num3 = num2 * 9 / 16;
-                panel_MediaPlayer.Size = new Size(num2, num3);
-                panel_MediaPlayer.Location = new Point(0, (num - num3) / 2);
+                videoWidth = width;
+                videoHeight = videoWidth * 9 / 16;
+                panel_MediaPlayer.Size = new Size(videoWidth, videoHeight);
+                panel_MediaPlayer.Location = new Point(0, (availableHeight - videoHeight) / 2);
             }
             else
             {
-                num3 = num;
-                num2 = num3 * 16 / 9;
-                panel_MediaPlayer.Size = new Size(num2, num3);
-                panel_MediaPlayer.Location = new Point((width - num2) / 2, 0);
+                videoHeight = availableHeight;
+                videoWidth = videoHeight * 16 / 9;
+                panel_MediaPlayer.Size = new Size(videoWidth, videoHeight);
+                panel_MediaPlayer.Location = new Point((width - videoWidth) / 2, 0);
             }
         }
 
