@@ -87,7 +87,7 @@ namespace MPlayer_FormVer {
     }
 
     public int GetMediaPlayerVolume() {
-      return (int)player.Volume;
+      return player.Volume;
     }
 
     public void SetMediaPlayerMultiply(int multi)
