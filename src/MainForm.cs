@@ -251,8 +251,7 @@ namespace MPlayer_FormVer
             chartAccel.ChartAreas[0].AxisY2.Title = Settings.SpeedUnit == true ? Properties.Resources.STRING_SP_MILE : Properties.Resources.STRING_SP;
             System.Windows.Forms.DataVisualization.Charting.Axis axisRateY1Title = chartAccel.ChartAreas[0].AxisY,
                                                                  axisRateY2Title = chartAccel.ChartAreas[0].AxisY2;
-            System.Drawing.StringAlignment stringAlignment = System.Drawing.StringAlignment.Near;
-            axisRateY2Title.TitleAlignment = axisRateY1Title.TitleAlignment = stringAlignment;
+            axisRateY2Title.TitleAlignment = axisRateY1Title.TitleAlignment = System.Drawing.StringAlignment.Near;
             chartAccel.ChartAreas[0].AxisY.Interval = 0.5;
             chartAccel.ChartAreas[0].AxisY2.Interval = 20;
             System.Windows.Forms.DataVisualization.Charting.Grid axisRateY1Grid = chartAccel.ChartAreas[0].AxisY.MajorGrid,
