@@ -184,7 +184,7 @@ namespace MPlayer_FormVer
                 {
                     if (GetGpsTime(img) == 0)
                     {
-                        int index = Array.IndexOf(img.PropertyIdList, 36867);     // Time of original が含まれているかをチェック https://www.awaitsoft.com/en/exif_tiff_properties
+                        int index = Array.IndexOf(img.PropertyIdList, (int)Exif.ID.RECORD_DATE);     // Time of original が含まれているかをチェック https://www.awaitsoft.com/en/exif_tiff_properties
                         if (index < 0)
                             Log.Write("画像に撮影日時が含まれていません : {0}", filePath);
                         else
@@ -208,7 +208,7 @@ namespace MPlayer_FormVer
         /// <returns></returns>
         private int GetGpsTime(Image img)
         {
-            int index = Array.IndexOf(img.PropertyIdList, 7);     // GpsItem (GPSTime) が含まれているかをチェック
+            int index = Array.IndexOf(img.PropertyIdList, (int)Exif.ID.GPS_TIME);     // GpsItem (GPSTime) が含まれているかをチェック
             if (index >= 0)
             {
                 byte[] tmp = img.PropertyItems[index].Value;
