@@ -107,7 +107,7 @@ namespace MPlayer_FormVer {
     #endregion
 
     #region "メディアプレーヤー再描画"
-    public void UpdateMediaPlayer(int interval, double pp_)
+    public void UpdateMediaPlayer(int interval, double playPosition_)
     {
       player.Visible = false;
       if (player.PlayPosition > 0) {
