@@ -12,7 +12,6 @@ using TrackBarCustom;
 using DsPlayer;
 
 
-using MPlayer_FormVer;
 using Microsoft.VisualBasic.FileIO;
 
 namespace MPlayer_FormVer {
@@ -88,7 +87,7 @@ namespace MPlayer_FormVer {
     }
 
     public int GetMediaPlayerVolume() {
-      return (int)player.Volume;
+      return player.Volume;
     }
 
     public void SetMediaPlayerMultiply(int multi)
@@ -108,7 +107,7 @@ namespace MPlayer_FormVer {
     #endregion
 
     #region "メディアプレーヤー再描画"
-    public void UpdateMediaPlayer(int interval, double pp_)
+    public void UpdateMediaPlayer(int interval, double playPosition_)
     {
       player.Visible = false;
       if (player.PlayPosition > 0) {
