@@ -172,11 +172,11 @@ namespace MPlayer_FormVer.ChildForms
                         {
                             byte[] dataBytes = new byte[fileSize];
 
-                            Action<byte[], PARAM_ID> write = (cl, id) =>
+                            Action<byte[], PARAM_ID> write = (bytes, id) =>
                             {
                                 int addr = paramDatas[id].Addr;
                                 int length = paramDatas[id].Length;
-                                Array.Copy(cl, 0, dataBytes, addr, length);
+                                Array.Copy(bytes, 0, dataBytes, addr, length);
                             };
 
                             write(Encoding.ASCII.GetBytes(headerID), PARAM_ID.HEADER);  //ヘッダ
@@ -772,8 +772,8 @@ namespace MPlayer_FormVer.ChildForms
 
         private void SaveToFile()
         {
-            DriveInfo file = new DriveInfo(fileLocation);
-            if (!file.IsReady)
+            DriveInfo drive = new DriveInfo(fileLocation);
+            if (!drive.IsReady)
             {
                 MessageBox.Show(Resources.STRING_SET_NONWRITE);
                 this.Close();
@@ -896,9 +896,9 @@ namespace MPlayer_FormVer.ChildForms
         {
             Func<List<RadioButton>, int> getIndexOfRadioButton = (radios) =>
             {
-                var ans = from obj in radios.Select((obj, index) => new { obj, index })
-                          where obj.obj.Checked
-                          select obj.index;
+                var ans = from item in radios.Select((radio, index) => new { radio, index })
+                          where item.radio.Checked
+                          select item.index;
                 if (ans.Count() != 0)
                 {
                     return ans.First();
