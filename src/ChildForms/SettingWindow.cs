@@ -826,8 +826,7 @@ namespace MPlayer_FormVer.ChildForms
             {
                 SettingParam sp = new SettingParam();
                 SetDefault(ref sp);
-                int rd = sp.LoadSetting(filePath_);
-                if (rd == -1)
+                if (sp.LoadSetting(filePath_) == -1)
                 {
                     //Load Error
                     return false;
@@ -928,8 +927,7 @@ namespace MPlayer_FormVer.ChildForms
                     Diagnoctic = diagnoctic
                 };
 
-                int rd = sp.SaveSetting(filePath_);
-                if (rd != 0)
+                if (sp.SaveSetting(filePath_) != 0)
                 {
                     return false;
                 }
