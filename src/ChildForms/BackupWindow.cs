@@ -413,8 +413,7 @@ namespace MPlayer_FormVer.ChildForms {
         // ファイルが選択されているかチェック
         private bool CheckFileSelect(){
             try {
-                bool isLeastOneChecked = (from row in dataGrid.Rows.Cast<DataGridViewRow>() select (bool)row.Cells[0].Value).ToList().IndexOf(true) >= 0;
-                return isLeastOneChecked;
+                return (from row in dataGrid.Rows.Cast<DataGridViewRow>() select (bool)row.Cells[0].Value).ToList().IndexOf(true) >= 0;
             } catch {
                 MessageBox.Show(Properties.Resources.STRING_NO_SELECT);
                 return false;
