@@ -81,7 +81,7 @@ namespace MPlayer_FormVer.ChildForms {
         private List<string> sourceFiles;
         private List<string> destinations;
 
-        private System.Drawing.Size thumSize = new Size(192, 108);      // サムネイルサイズ
+        private System.Drawing.Size thumSize = new Size(ConstC.THUMB_WIDTH, ConstC.THUMB_HEIGHT);      // サムネイルサイズ
         private System.Drawing.Image nullImg;
         private System.Drawing.Color cellColor = Color.FromArgb(48, 48, 48);            // dataGridView背景
         private System.Drawing.Color cellColor_Selected = Color.FromArgb(51, 158, 255); // 選択時背景
@@ -241,11 +241,11 @@ namespace MPlayer_FormVer.ChildForms {
                 // サムネイルの代わりに縮小した画像を使う
                 try{
                     // ファイルのロックががかしくならないように、ビットマップにし、ファイルは閉じる
-                    Image image = new Bitmap( 192, 108 );
+                    Image image = new Bitmap( ConstC.THUMB_WIDTH, ConstC.THUMB_HEIGHT );
                     using( FileStream fs = File.OpenRead( info.FilePath )){
                         using( Image img = Image.FromStream( fs ) ){
                             using( Graphics gr = Graphics.FromImage( image ) ){
-                                gr.DrawImage( img, 0, 0, 192, 108 );
+                                gr.DrawImage( img, 0, 0, ConstC.THUMB_WIDTH, ConstC.THUMB_HEIGHT );
                             }
                         }
                     }
