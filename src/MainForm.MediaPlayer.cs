@@ -87,7 +87,7 @@ namespace MPlayer_FormVer {
     }
 
     public int GetMediaPlayerVolume() {
-      return player.Volume;
+      return (int)player.Volume;
     }
 
     public void SetMediaPlayerMultiply(int multi)
