@@ -984,12 +984,12 @@ namespace MPlayer_FormVer.ChildForms
 			switch (e.ColumnIndex)
 			{
 				case 0: //info
-					string lowFpsMarker = files.Dates[e.RowIndex].ToString(Properties.Resources.FORMAT_DATETIME, Thread.CurrentThread.CurrentUICulture);
+					string dateText = files.Dates[e.RowIndex].ToString(Properties.Resources.FORMAT_DATETIME, Thread.CurrentThread.CurrentUICulture);
 					if (files.Dates[e.RowIndex] == StringParse.ToDateTime("1900/1/1 0:0:0"))
 					{
-						lowFpsMarker = Properties.Resources.STRING_NO_TIME_INFO;
+						dateText = Properties.Resources.STRING_NO_TIME_INFO;
 					}
-					e.Value = lowFpsMarker + Environment.NewLine
+					e.Value = dateText + Environment.NewLine
 												 + Environment.NewLine
 												 + Path.Combine(files.Parents[e.RowIndex], files.Names[e.RowIndex]);
 					break;
@@ -1022,12 +1022,12 @@ namespace MPlayer_FormVer.ChildForms
 			switch (e.ColumnIndex)
 			{
 				case 0: //info
-					string lowFpsMarker = events.Event[e.RowIndex].Date.ToString(Properties.Resources.FORMAT_DATETIME, Thread.CurrentThread.CurrentUICulture);
+					string dateText = events.Event[e.RowIndex].Date.ToString(Properties.Resources.FORMAT_DATETIME, Thread.CurrentThread.CurrentUICulture);
 					if (events.Event[e.RowIndex].Date == StringParse.ToDateTime("1900/1/1 0:0:0"))
 					{
-						lowFpsMarker = Properties.Resources.STRING_NO_TIME_INFO;
+						dateText = Properties.Resources.STRING_NO_TIME_INFO;
 					}
-					e.Value = lowFpsMarker + Environment.NewLine
+					e.Value = dateText + Environment.NewLine
 												 + Environment.NewLine
 												 + events.Event[e.RowIndex].Event;
 					break;
@@ -1060,12 +1060,12 @@ namespace MPlayer_FormVer.ChildForms
 			switch (e.ColumnIndex)
 			{
 				case 0: //info
-					string lowFpsMarker = pictures.Dates[e.RowIndex].ToString(Properties.Resources.FORMAT_DATETIME, Thread.CurrentThread.CurrentUICulture);
+					string dateText = pictures.Dates[e.RowIndex].ToString(Properties.Resources.FORMAT_DATETIME, Thread.CurrentThread.CurrentUICulture);
 					if (pictures.Dates[e.RowIndex] == StringParse.ToDateTime("1900/1/1 0:0:0"))
 					{
-						lowFpsMarker = Properties.Resources.STRING_NO_TIME_INFO;
+						dateText = Properties.Resources.STRING_NO_TIME_INFO;
 					}
-					e.Value = lowFpsMarker + Environment.NewLine
+					e.Value = dateText + Environment.NewLine
 												 + Environment.NewLine
 												 + Path.Combine(pictures.Parents[e.RowIndex], pictures.Names[e.RowIndex]);
 					break;
