@@ -286,9 +286,7 @@ namespace MPlayer_FormVer.ChildForms
 
         private void BgWorker_Completed(object sender, RunWorkerCompletedEventArgs e)
         {
-            DELETE_STATE state = (DELETE_STATE)e.Result;
-
-            this.SetFormState(state);
+            this.SetFormState((DELETE_STATE)e.Result);
         }
     }
 

@@ -212,9 +212,7 @@ namespace MPlayer_FormVer.ChildForms
 
 			protecWnd = new ProtectWindow(this);
 			deleteWnd = new DeleteWindow(this);
-			ProtectWindow pw = protecWnd;
-			DeleteWindow dw = deleteWnd;
-			dw.StartPosition = pw.StartPosition = FormStartPosition.Manual;
+			deleteWnd.StartPosition = protecWnd.StartPosition = FormStartPosition.Manual;
 
 			tabPageFiles.Text = Properties.Resources.STRING_FILES;
 			tabPageEvents.Text = Properties.Resources.STRING_EVENTS;
@@ -948,7 +946,7 @@ namespace MPlayer_FormVer.ChildForms
 			{
 				var recDate = files.Dates[selectedIndex];
 				double startPos = evDate.Subtract(recDate).TotalSeconds;
-				mediaPlayer.Play((int)selectedIndex, startPos, false, false);
+				mediaPlayer.Play(selectedIndex, startPos, false, false);
 			}
 		}
 
