@@ -396,7 +396,7 @@ namespace MPlayer_FormVer.ChildForms
                     }
                     else if (unit.StartsWith("N", StringComparison.OrdinalIgnoreCase))
                     {
-                        factor = 1.852;
+                        factor = ConstC.KNOT_KMH_RATIO;
                     }
                 }
                 loc.Speed = speed[0] * factor;

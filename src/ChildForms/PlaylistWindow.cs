@@ -31,7 +31,7 @@ namespace MPlayer_FormVer.ChildForms
 
 		public class FileDatas
 		{
-			Size thumSize = new Size(192, 108);
+			Size thumSize = new Size(ConstC.THUMB_WIDTH, ConstC.THUMB_HEIGHT);
 
 			public List<string> Paths { get; set; }
 			public List<string> Parents { get; set; }
@@ -78,7 +78,7 @@ namespace MPlayer_FormVer.ChildForms
 
 		public class EventDatas
 		{
-			Size thumSize = new Size(192, 108);
+			Size thumSize = new Size(ConstC.THUMB_WIDTH, ConstC.THUMB_HEIGHT);
 
 			public List<EventData> Event { get; set; }
 			public List<Image> Thumbs { get; set; }
@@ -118,7 +118,7 @@ namespace MPlayer_FormVer.ChildForms
 		private ProtectWindow protecWnd;
 		private DeleteWindow deleteWnd;
 
-		private Size thumSize = new Size(192, 108);
+		private Size thumSize = new Size(ConstC.THUMB_WIDTH, ConstC.THUMB_HEIGHT);
 		private Rectangle iconRegion = new Rectangle(5, 5, 32, 32);
 		private Size cellSize;
 		private int dataGridCellHeight = 97;
