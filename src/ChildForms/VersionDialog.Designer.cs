@@ -260,7 +260,7 @@ namespace MPlayer_FormVer.ChildForms
             this.ShowInTaskbar = false;
             this.TopMost = true;
             this.Load += new System.EventHandler(this.VersionDialog_Load);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.VersionDialog_KeyPress);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.VersionDialog_KeyDown);
             this.originalTabControl1.ResumeLayout(false);
             this.tabPageDshowNet.ResumeLayout(false);
             this.tabPageSharpDX.ResumeLayout(false);

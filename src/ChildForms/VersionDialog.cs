@@ -52,7 +52,7 @@ namespace MPlayer_FormVer.ChildForms
             textBoxGdcl.Text = gdcl.ToString();
         }
 
-        private void VersionDialog_KeyPress(object sender, KeyEventArgs e)
+        private void VersionDialog_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Escape)
             {
