@@ -31,7 +31,7 @@ namespace MPlayer_FormVer.ChildForms
 
 		public class FileDatas
 		{
-			Size thumSize = new Size(192, 108);
+			Size thumSize = new Size(ConstC.THUMB_WIDTH, ConstC.THUMB_HEIGHT);
 
 			public List<string> Paths { get; set; }
 			public List<string> Parents { get; set; }
@@ -78,7 +78,7 @@ namespace MPlayer_FormVer.ChildForms
 
 		public class EventDatas
 		{
-			Size thumSize = new Size(192, 108);
+			Size thumSize = new Size(ConstC.THUMB_WIDTH, ConstC.THUMB_HEIGHT);
 
 			public List<EventData> Event { get; set; }
 			public List<Image> Thumbs { get; set; }
@@ -118,7 +118,7 @@ namespace MPlayer_FormVer.ChildForms
 		private ProtectWindow protecWnd;
 		private DeleteWindow deleteWnd;
 
-		private Size thumSize = new Size(192, 108);
+		private Size thumSize = new Size(ConstC.THUMB_WIDTH, ConstC.THUMB_HEIGHT);
 		private Rectangle iconRegion = new Rectangle(5, 5, 32, 32);
 		private Size cellSize;
 		private int dataGridCellHeight = 97;
@@ -212,9 +212,7 @@ namespace MPlayer_FormVer.ChildForms
 
 			protecWnd = new ProtectWindow(this);
 			deleteWnd = new DeleteWindow(this);
-			ProtectWindow pw = protecWnd;
-			DeleteWindow dw = deleteWnd;
-			dw.StartPosition = pw.StartPosition = FormStartPosition.Manual;
+			deleteWnd.StartPosition = protecWnd.StartPosition = FormStartPosition.Manual;
 
 			tabPageFiles.Text = Properties.Resources.STRING_FILES;
 			tabPageEvents.Text = Properties.Resources.STRING_EVENTS;
@@ -948,7 +946,7 @@ namespace MPlayer_FormVer.ChildForms
 			{
 				var recDate = files.Dates[selectedIndex];
 				double startPos = evDate.Subtract(recDate).TotalSeconds;
-				mediaPlayer.Play((int)selectedIndex, startPos, false, false);
+				mediaPlayer.Play(selectedIndex, startPos, false, false);
 			}
 		}
 
@@ -984,12 +982,12 @@ namespace MPlayer_FormVer.ChildForms
 			switch (e.ColumnIndex)
 			{
 				case 0: //info
-					string lowFpsMarker = files.Dates[e.RowIndex].ToString(Properties.Resources.FORMAT_DATETIME, Thread.CurrentThread.CurrentUICulture);
+					string dateText = files.Dates[e.RowIndex].ToString(Properties.Resources.FORMAT_DATETIME, Thread.CurrentThread.CurrentUICulture);
 					if (files.Dates[e.RowIndex] == StringParse.ToDateTime("1900/1/1 0:0:0"))
 					{
-						lowFpsMarker = Properties.Resources.STRING_NO_TIME_INFO;
+						dateText = Properties.Resources.STRING_NO_TIME_INFO;
 					}
-					e.Value = lowFpsMarker + Environment.NewLine
+					e.Value = dateText + Environment.NewLine
 												 + Environment.NewLine
 												 + Path.Combine(files.Parents[e.RowIndex], files.Names[e.RowIndex]);
 					break;
@@ -1022,12 +1020,12 @@ namespace MPlayer_FormVer.ChildForms
 			switch (e.ColumnIndex)
 			{
 				case 0: //info
-					string lowFpsMarker = events.Event[e.RowIndex].Date.ToString(Properties.Resources.FORMAT_DATETIME, Thread.CurrentThread.CurrentUICulture);
+					string dateText = events.Event[e.RowIndex].Date.ToString(Properties.Resources.FORMAT_DATETIME, Thread.CurrentThread.CurrentUICulture);
 					if (events.Event[e.RowIndex].Date == StringParse.ToDateTime("1900/1/1 0:0:0"))
 					{
-						lowFpsMarker = Properties.Resources.STRING_NO_TIME_INFO;
+						dateText = Properties.Resources.STRING_NO_TIME_INFO;
 					}
-					e.Value = lowFpsMarker + Environment.NewLine
+					e.Value = dateText + Environment.NewLine
 												 + Environment.NewLine
 												 + events.Event[e.RowIndex].Event;
 					break;
@@ -1060,12 +1058,12 @@ namespace MPlayer_FormVer.ChildForms
 			switch (e.ColumnIndex)
 			{
 				case 0: //info
-					string lowFpsMarker = pictures.Dates[e.RowIndex].ToString(Properties.Resources.FORMAT_DATETIME, Thread.CurrentThread.CurrentUICulture);
+					string dateText = pictures.Dates[e.RowIndex].ToString(Properties.Resources.FORMAT_DATETIME, Thread.CurrentThread.CurrentUICulture);
 					if (pictures.Dates[e.RowIndex] == StringParse.ToDateTime("1900/1/1 0:0:0"))
 					{
-						lowFpsMarker = Properties.Resources.STRING_NO_TIME_INFO;
+						dateText = Properties.Resources.STRING_NO_TIME_INFO;
 					}
-					e.Value = lowFpsMarker + Environment.NewLine
+					e.Value = dateText + Environment.NewLine
 												 + Environment.NewLine
 												 + Path.Combine(pictures.Parents[e.RowIndex], pictures.Names[e.RowIndex]);
 					break;
