@@ -14,7 +14,7 @@ namespace MPlayer_FormVer
 
         public static double Knot2Kmh(double knot)
         {
-            return 1.852 * knot;
+            return ConstC.KNOT_KMH_RATIO * knot;
         }
 
         /// <summary>

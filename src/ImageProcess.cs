@@ -245,7 +245,7 @@ namespace MPlayer_FormVer
             Process result;
             try
             {
-                string size = 192 + "x" + 108;
+                string size = ConstC.THUMB_WIDTH + "x" + ConstC.THUMB_HEIGHT;
                 string ffmpegPath = System.IO.Path.Combine(Application.StartupPath, "ffmpeg.exe");
                 string createPath = System.IO.Path.Combine(Application.StartupPath, "ThumCreate.exe");
                 if (File.Exists(ffmpegPath))
@@ -263,7 +263,7 @@ namespace MPlayer_FormVer
                 else
                 {
                     string arg = string.Format("\"{0}\" \"{1}\" {2} {3} {4}",
-                        inFile, outFile, 0, 192, 108);
+                        inFile, outFile, 0, ConstC.THUMB_WIDTH, ConstC.THUMB_HEIGHT);
                     result = new System.Diagnostics.Process();
                     result.StartInfo.FileName = createPath;
                     result.StartInfo.Arguments = arg;
@@ -284,7 +284,7 @@ namespace MPlayer_FormVer
         {
             try
             {
-                string size = 192 + "x" + 108;
+                string size = ConstC.THUMB_WIDTH + "x" + ConstC.THUMB_HEIGHT;
                 string ffmpegPath = System.IO.Path.Combine(Application.StartupPath, "ffmpeg.exe");
                 string createPath = System.IO.Path.Combine(Application.StartupPath, "ThumCreate.exe");
                 if (File.Exists(ffmpegPath))
@@ -306,7 +306,7 @@ namespace MPlayer_FormVer
                 else
                 {
                     string arg = string.Format("\"{0}\" \"{1}\" {2} {3} {4}",
-                        inFile, outFile, 0, 192, 108);
+                        inFile, outFile, 0, ConstC.THUMB_WIDTH, ConstC.THUMB_HEIGHT);
                     using (var p = new System.Diagnostics.Process())
                     {
                         p.StartInfo.FileName = createPath;

@@ -31,13 +31,13 @@ namespace MPlayer_FormVer
         /// <summary>
         /// 既定のズームレベル (設定値が不正な場合)
         /// </summary>
-        private const int DefaultZoomLv = 13;
+        private const int DefaultZoomLv = ConstC.MAP_INIT_ZOOM;
 
         /// <summary>
         /// 既定の中心 (中心が不正な場合)
         /// </summary>
-        private const double DefaultLon = 139.754813;
-        private const double DefaultLat = 35.67773;
+        private const double DefaultLon = ConstC.MAP_INIT_X;
+        private const double DefaultLat = ConstC.MAP_INIT_Y;
 
         /// <summary>
         /// 地図参照ファイル取得のタイムアウト[ms]

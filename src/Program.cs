@@ -18,14 +18,14 @@ namespace MPlayer_FormVer {
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            int count = 20;
+            int count = ConstC.MULTIPLE_LAUNCH_CHECK_TIMES;
             while(1 < Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).Length) {
               count--;
               if(count == 0) {
                 MessageBox.Show(Resources.STRING_ALREADY_LAUNCHED);
                 return;
               }
-              System.Threading.Thread.Sleep(250);
+              System.Threading.Thread.Sleep(ConstC.MULTIPLE_LAUNCH_CHECK_INTERVAL);
             }
             if (args.Length > 0)
             {

@@ -53,9 +53,9 @@ namespace MPlayer_FormVer
         {
             private readonly int defaultDebugOut;
             private readonly int defaultVRender;
-            readonly int defaultMapZoomLV = 13;
-            readonly int defaultMaxThumbCache = 5000;
-            readonly bool defaultSpeedUnit = Convert.ToBoolean(value: 0);
+            readonly int defaultMapZoomLV = ConstC.MAP_INIT_ZOOM;
+            readonly int defaultMaxThumbCache = ConstC.MAX_THUMB_CACHE;
+            readonly bool defaultSpeedUnit = Convert.ToBoolean(ConstC.SPEED_IS_MILE);
             readonly int defaultVolume = 50;
             public Settings()
             {

@@ -203,11 +203,11 @@ namespace MPlayer_FormVer.DataClass
                         AddLatLon(lat, lon);
                         if (MainForm.Instance.Settings.SpeedUnit)
                         {
-                            AddSpeedAndDirection(speed * 1.15103, direction);
+                            AddSpeedAndDirection(speed * ConstC.KNOT_MPH_RATIO, direction);
                         }
                         else
                         {
-                            AddSpeedAndDirection(speed * 1.852, direction);
+                            AddSpeedAndDirection(speed * ConstC.KNOT_KMH_RATIO, direction);
                         }
 
                         gpgga = isValid;
