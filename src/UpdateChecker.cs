@@ -16,7 +16,7 @@ namespace MPlayer_FormVer
     private const string ATTRIBUTE_MODELCODE = "Code";
     private const string ATTRIBUTE_SUPPORTURL = "URL";
 
-    private const SecurityProtocolType TLS_WIN10 = SecurityProtocolType.Tls12 | (SecurityProtocolType)12288;
+    private const SecurityProtocolType TLS_WIN10 = SecurityProtocolType.Tls12 | SecurityProtocolType.Tls13;
     private const SecurityProtocolType TLS_WIN81 = SecurityProtocolType.Tls12;
 
     public bool HasSupportUrl {
