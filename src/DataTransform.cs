@@ -28,7 +28,7 @@ namespace MPlayer_FormVer
             {
                 DateTime d = new DateTime(0);
                 d = d.Add(TimeSpan.FromSeconds(timeSecond_));
-                return d.ToString("HH:mm:ss").ToString();
+                return d.ToString("HH:mm:ss");
             }
             catch
             {

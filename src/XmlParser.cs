@@ -34,7 +34,7 @@ namespace MPlayer_FormVer
             try
             {
                 var ds = new System.Runtime.Serialization.DataContractSerializer(typeof(Settings));
-                var accessRule = new FileSystemAccessRule((IdentityReference)new NTAccount("Everyone"), FileSystemRights.FullControl, AccessControlType.Allow);
+                var accessRule = new FileSystemAccessRule(new NTAccount("Everyone"), FileSystemRights.FullControl, AccessControlType.Allow);
                 var security = new FileSecurity();
                 security.AddAccessRule(accessRule);
                 using (var fs = new FileStream(xmlFilePath, FileMode.Create, FileSystemRights.Write,
