@@ -269,16 +269,16 @@ namespace MPlayer_FormVer
 
         private XmlElement CreateTag(XmlDocument doc_, string tagName, string tagValue = null, string nameSpace = null, XmlElement addTo = null)
         {
-            XmlElement triangle = nameSpace == null ? doc_.CreateElement(tagName) : doc_.CreateElement(tagName, nameSpace);
+            XmlElement element = nameSpace == null ? doc_.CreateElement(tagName) : doc_.CreateElement(tagName, nameSpace);
             if (tagValue != null)
             {
-                triangle.InnerText = tagValue;
+                element.InnerText = tagValue;
             }
             if (addTo != null)
             {
-                addTo.AppendChild(triangle);
+                addTo.AppendChild(element);
             }
-            return triangle;
+            return element;
         }
 
         private string Bin2Base64(string filePath)
