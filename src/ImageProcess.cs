@@ -120,7 +120,7 @@ namespace MPlayer_FormVer
         /// <returns></returns>
         public static Image GetImage(string filePath_, double position_)
         {
-            string tt = MainForm.Instance.UnixEpoch.AddSeconds(position_).ToString("H:mm:ss.ff");
+            string seekTime = MainForm.Instance.UnixEpoch.AddSeconds(position_).ToString("H:mm:ss.ff");
             string targetPath = System.IO.Path.GetFullPath(filePath_);
             string tempPath = System.IO.Path.Combine(
                 System.IO.Path.GetTempPath(), "temp_" + DateTime.Now.ToString("HHMMssff") + ".JPG");
@@ -131,7 +131,7 @@ namespace MPlayer_FormVer
                 if (File.Exists(ffmpegPath))
                 {
                     string arg = string.Format(@"-ss {1} -i ""{0}"" -vframes 1 -q:v 1 -qmin 1 -qmax 1 -f image2 ""{2}""",
-                        targetPath, tt, tempPath);
+                        targetPath, seekTime, tempPath);
                     p.StartInfo.FileName = ffmpegPath;
                     p.StartInfo.Arguments = arg;
                     p.StartInfo.CreateNoWindow = true;
@@ -187,7 +187,7 @@ namespace MPlayer_FormVer
             Size signalSize = new Size(10, 10);
             Size scopeSize = new Size(108, 108);
             Point[] ps
-                = chData.Where((name, index) => index <= id)
+                = chData.Where((data, index) => index <= id)
                         .Select((data) => GetPoint(data, maxValue, target, scopeSize)).ToArray();
             if(target.Width <= 0 || target.Height <= 0)
             {
@@ -208,8 +208,8 @@ namespace MPlayer_FormVer
                     {
                         g.DrawLines(p, ps);                    
                     }
-                    Point tank = ps.Last();
-                    g.FillEllipse(bs, new Rectangle(tank.X - signalSize.Width / 2, tank.Y - signalSize.Height / 2,
+                    Point lastPoint = ps.Last();
+                    g.FillEllipse(bs, new Rectangle(lastPoint.X - signalSize.Width / 2, lastPoint.Y - signalSize.Height / 2,
                         signalSize.Width, signalSize.Height));
                     return img;
                 }
