@@ -34,7 +34,7 @@ namespace MPlayer_FormVer
             try
             {
                 var ds = new System.Runtime.Serialization.DataContractSerializer(typeof(Settings));
-                var accessRule = new FileSystemAccessRule((IdentityReference)new NTAccount("Everyone"), FileSystemRights.FullControl, AccessControlType.Allow);
+                var accessRule = new FileSystemAccessRule(new NTAccount("Everyone"), FileSystemRights.FullControl, AccessControlType.Allow);
                 var security = new FileSecurity();
                 security.AddAccessRule(accessRule);
                 using (var fs = new FileStream(xmlFilePath, FileMode.Create, FileSystemRights.Write,
@@ -53,9 +53,9 @@ namespace MPlayer_FormVer
         {
             private readonly int defaultDebugOut;
             private readonly int defaultVRender;
-            readonly int defaultMapZoomLV = 13;
-            readonly int defaultMaxThumbCache = 5000;
-            readonly bool defaultSpeedUnit = Convert.ToBoolean(value: 0);
+            readonly int defaultMapZoomLV = ConstC.MAP_INIT_ZOOM;
+            readonly int defaultMaxThumbCache = ConstC.MAX_THUMB_CACHE;
+            readonly bool defaultSpeedUnit = Convert.ToBoolean(ConstC.SPEED_IS_MILE);
             readonly int defaultVolume = 50;
             public Settings()
             {
