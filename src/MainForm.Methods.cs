@@ -246,7 +246,7 @@ namespace MPlayer_FormVer
         private void ResetDatas()
         {
             // 動画が再生中の場合は停止
-            if (player.PlayState != VideoPlayer.PLAYSTATE.Stop || player.PlayState == VideoPlayer.PLAYSTATE.Init || picWindow.Visible)
+            if (player.PlayState != VideoPlayer.PLAYSTATE.STOP || player.PlayState == VideoPlayer.PLAYSTATE.UNLOAD || picWindow.Visible)
                 Button_Stop_Click(null, null);
 
             // プレイリストクリア
@@ -419,7 +419,7 @@ namespace MPlayer_FormVer
             VideoPlayer.PLAYSTATE state = player.PlayState;
             if (index >= 0)
             {
-                if (state == VideoPlayer.PLAYSTATE.Running || state == VideoPlayer.PLAYSTATE.Pause)
+                if (state == VideoPlayer.PLAYSTATE.PLAYING || state == VideoPlayer.PLAYSTATE.PAUSE)
                 {
                     lineOnChart.Left = (int)chartAccel.ChartAreas[0].AxisX.ValueToPixelPosition(index + 1);
                     lineOnChart.Visible = true;

@@ -701,7 +701,7 @@ namespace MPlayer_FormVer.ChildForms
 
 		public bool PreviewCheck(int selectedIndex, PLAY_TARGET playTarget)
 		{
-			if (operationMode != OPERATION_MODE.NORMAL && mediaPlayer.PlayState == VideoPlayer.PLAYSTATE.Play)
+			if (operationMode != OPERATION_MODE.NORMAL && mediaPlayer.PlayState == VideoPlayer.PLAYSTATE.PLAYING)
 			{
 				switch (playTarget)
 				{

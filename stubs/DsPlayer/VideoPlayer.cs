@@ -18,7 +18,7 @@ namespace DsPlayer
     public class VideoPlayer
     {
         /// <summary>
-        /// 再生状態。Init/Stop/Running/Play/Pause は同じ状態の別名
+        /// 再生状態
         /// </summary>
         public enum PLAYSTATE
         {
@@ -27,11 +27,6 @@ namespace DsPlayer
             PLAYING = 2,
             PAUSE = 3,
             ENDED = 4,
-            Init = UNLOAD,
-            Stop = STOP,
-            Running = PLAYING,
-            Play = PLAYING,
-            Pause = PAUSE,
         }
 
         /// <summary>
